@@ -2,6 +2,6 @@ namespace ElraLix.Mobile.Common
 {
     public class Settings
     {
-        public static readonly string urlServiceProxy = "https://services.campaign-proxy.example/";
+        public static string urlServiceProxy => System.Environment.GetEnvironmentVariable("ELRALIX_PROXY_URL") ?? "https://services.campaign-proxy.example/";
     }
 }
