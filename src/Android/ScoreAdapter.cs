@@ -44,8 +44,8 @@ namespace ElraLix.Mobile.UI.Droid
 
             var preferences = PreferenceManager.GetDefaultSharedPreferences(context);
 
-            Team = preferences.GetString(Resource.String.teamInternalName.ToString(), "");
-            Login = preferences.GetString(Resource.String.login.ToString(), "");
+            Team = preferences.GetString(Resource.String.team.ToString(), "");
+            Login = preferences.GetString(Resource.String.username.ToString(), "");
             Password = preferences.GetString(Resource.String.password.ToString(), "");
 
         }
@@ -137,7 +137,7 @@ namespace ElraLix.Mobile.UI.Droid
                     Thread thread = new Thread(() => {
                         try
                         {
-                            AddScorecard(voterId, 1, (int)AnswerType.Positive);
+                            AddScorecard(voterId, 1, (int)ScoreAnswer.Sympathisant);
                         }
                         catch
                         {
@@ -207,7 +207,7 @@ namespace ElraLix.Mobile.UI.Droid
                     Thread thread = new Thread(() => {
                         try
                         {
-                            AddScorecard(voterId, 1, (int)AnswerType.Neutral);
+                            AddScorecard(voterId, 1, (int)ScoreAnswer.Neutre);
                         }
                         catch
                         {
@@ -275,7 +275,7 @@ namespace ElraLix.Mobile.UI.Droid
                     Thread thread = new Thread(() => {
                         try
                         {
-                            AddScorecard(voterId, 1, (int)AnswerType.Negative);
+                            AddScorecard(voterId, 1, (int)ScoreAnswer.Adversaire);
                         }
                         catch
                         {
@@ -367,7 +367,7 @@ namespace ElraLix.Mobile.UI.Droid
                     Thread thread = new Thread(() => {
                         try
                         {
-                            AddScorecard(voterId, 2, (int)AnswerType.Positive);
+                            AddScorecard(voterId, 2, (int)ScoreAnswer.Sympathisant);
                         }
                         catch
                         {
@@ -434,7 +434,7 @@ namespace ElraLix.Mobile.UI.Droid
                     Thread thread = new Thread(() => {
                         try
                         {
-                            AddScorecard(voterId, 2, (int)AnswerType.Neutral);
+                            AddScorecard(voterId, 2, (int)ScoreAnswer.Neutre);
                         }
                         catch
                         {
@@ -498,7 +498,7 @@ namespace ElraLix.Mobile.UI.Droid
                     Thread thread = new Thread(() => {
                         try
                         {
-                            AddScorecard(voterId, 2, (int)AnswerType.Negative);
+                            AddScorecard(voterId, 2, (int)ScoreAnswer.Adversaire);
                         }
                         catch
                         {
@@ -603,7 +603,7 @@ namespace ElraLix.Mobile.UI.Droid
 
                 switch (Voters[position].Answers[int.Parse(idx.ToString())])
                 {
-                    case (int)AnswerType.Positive:
+                    case (int)ScoreAnswer.Sympathisant:
 
                         if (isTaget1)
                             rowView.FindViewById<ImageButton>(Resource.Id.buttonSympathisantTarget1).SetColorFilter(colorSympathisant);
@@ -611,7 +611,7 @@ namespace ElraLix.Mobile.UI.Droid
                             rowView.FindViewById<ImageButton>(Resource.Id.buttonSympathisantTarget2).SetColorFilter(colorSympathisant);
                         break;
 
-                    case (int)AnswerType.Negative:
+                    case (int)ScoreAnswer.Adversaire:
 
                         if (isTaget1)
                             rowView.FindViewById<ImageButton>(Resource.Id.buttonAdversaireTarget1).SetColorFilter(colorAdversaire);
@@ -619,7 +619,7 @@ namespace ElraLix.Mobile.UI.Droid
                             rowView.FindViewById<ImageButton>(Resource.Id.buttonAdversaireTarget2).SetColorFilter(colorAdversaire);
                         break;
 
-                    case (int)AnswerType.Neutral:
+                    case (int)ScoreAnswer.Neutre:
 
                         if (isTaget1)
                             rowView.FindViewById<ImageButton>(Resource.Id.buttonNeutreTarget1).SetColorFilter(colorNeutre);

@@ -61,6 +61,18 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f040001
 			public const int right_in = 2130968577;
 			
+			// aapt resource value: 0x7f040002
+			public const int slide_in = 2130968578;
+			
+			// aapt resource value: 0x7f040003
+			public const int slide_in_right = 2130968579;
+			
+			// aapt resource value: 0x7f040004
+			public const int slide_out = 2130968580;
+			
+			// aapt resource value: 0x7f040005
+			public const int slide_out_left = 2130968581;
+			
 			static Animation()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -73,6 +85,9 @@ namespace ElraLix.Mobile.UI.Droid
 		
 		public partial class Array
 		{
+			
+			// aapt resource value: 0x7f090001
+			public const int Gender = 2131296257;
 			
 			// aapt resource value: 0x7f090000
 			public const int genders = 2131296256;
@@ -256,6 +271,36 @@ namespace ElraLix.Mobile.UI.Droid
 		public partial class Id
 		{
 			
+			// aapt resource value: 0x7f06003e
+			public const int LayoutSecondTarget = 2131099710;
+			
+			// aapt resource value: 0x7f06003f
+			public const int LstText = 2131099711;
+			
+			// aapt resource value: 0x7f060040
+			public const int MenuSortHead = 2131099712;
+			
+			// aapt resource value: 0x7f060041
+			public const int ScoreCardBatchName = 2131099713;
+			
+			// aapt resource value: 0x7f060042
+			public const int ScoreCardNbScoredAndNotScored = 2131099714;
+			
+			// aapt resource value: 0x7f060043
+			public const int StreetSpinner = 2131099715;
+			
+			// aapt resource value: 0x7f060044
+			public const int action_sortingAll = 2131099716;
+			
+			// aapt resource value: 0x7f060045
+			public const int action_sortingOddNumbers = 2131099717;
+			
+			// aapt resource value: 0x7f060046
+			public const int action_sortingPairNumbers = 2131099718;
+			
+			// aapt resource value: 0x7f060047
+			public const int btnAdd = 2131099719;
+			
 			// aapt resource value: 0x7f070039
 			public const int btnAddVoter = 2131099705;
 			
@@ -264,6 +309,9 @@ namespace ElraLix.Mobile.UI.Droid
 			
 			// aapt resource value: 0x7f070024
 			public const int btnAdversaireTarget2 = 2131099684;
+			
+			// aapt resource value: 0x7f060048
+			public const int btnCancel = 2131099720;
 			
 			// aapt resource value: 0x7f070038
 			public const int btnCancelVoter = 2131099704;
@@ -288,6 +336,24 @@ namespace ElraLix.Mobile.UI.Droid
 			
 			// aapt resource value: 0x7f070022
 			public const int btnSympatisantTarget2 = 2131099682;
+			
+			// aapt resource value: 0x7f060049
+			public const int buttonAdversaireTarget1 = 2131099721;
+			
+			// aapt resource value: 0x7f06004a
+			public const int buttonAdversaireTarget2 = 2131099722;
+			
+			// aapt resource value: 0x7f06004b
+			public const int buttonNeutreTarget1 = 2131099723;
+			
+			// aapt resource value: 0x7f06004c
+			public const int buttonNeutreTarget2 = 2131099724;
+			
+			// aapt resource value: 0x7f06004d
+			public const int buttonSympathisantTarget1 = 2131099725;
+			
+			// aapt resource value: 0x7f06004e
+			public const int buttonSympathisantTarget2 = 2131099726;
 			
 			// aapt resource value: 0x7f070036
 			public const int chkIsMoved = 2131099702;
@@ -364,6 +430,9 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f070006
 			public const int linearLayout2 = 2131099654;
 			
+			// aapt resource value: 0x7f06004f
+			public const int lstViewVoters = 2131099727;
+			
 			// aapt resource value: 0x7f070018
 			public const int lstVoters = 2131099672;
 			
@@ -388,11 +457,29 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f07000e
 			public const int progressBar = 2131099662;
 			
+			// aapt resource value: 0x7f060050
+			public const int progress_loading = 2131099728;
+			
+			// aapt resource value: 0x7f060051
+			public const int refresher = 2131099729;
+			
+			// aapt resource value: 0x7f060052
+			public const int streetName = 2131099730;
+			
 			// aapt resource value: 0x7f07000f
 			public const int swipeContainer = 2131099663;
 			
+			// aapt resource value: 0x7f060053
+			public const int textTarget1 = 2131099731;
+			
+			// aapt resource value: 0x7f060054
+			public const int textTarget2 = 2131099732;
+			
 			// aapt resource value: 0x7f070007
 			public const int textView1 = 2131099655;
+			
+			// aapt resource value: 0x7f060055
+			public const int toolbar1 = 2131099733;
 			
 			// aapt resource value: 0x7f070013
 			public const int toolbar_top = 2131099667;
@@ -400,11 +487,17 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f070033
 			public const int txtApartment = 2131099699;
 			
+			// aapt resource value: 0x7f060056
+			public const int txtAppartment = 2131099734;
+			
 			// aapt resource value: 0x7f07002c
 			public const int txtBirthDate = 2131099692;
 			
 			// aapt resource value: 0x7f07002f
 			public const int txtCellPhone = 2131099695;
+			
+			// aapt resource value: 0x7f060057
+			public const int txtCity = 2131099735;
 			
 			// aapt resource value: 0x7f070031
 			public const int txtCivicNumber = 2131099697;
@@ -418,17 +511,29 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f070027
 			public const int txtFirstName = 2131099687;
 			
+			// aapt resource value: 0x7f060058
+			public const int txtGender = 2131099736;
+			
 			// aapt resource value: 0x7f070029
 			public const int txtLastName = 2131099689;
 			
 			// aapt resource value: 0x7f07000a
 			public const int txtLogin = 2131099658;
 			
+			// aapt resource value: 0x7f060059
+			public const int txtNoData = 2131099737;
+			
 			// aapt resource value: 0x7f07000c
 			public const int txtPassword = 2131099660;
 			
+			// aapt resource value: 0x7f06005a
+			public const int txtPhoneCell = 2131099738;
+			
 			// aapt resource value: 0x7f07002e
 			public const int txtPhoneHome = 2131099694;
+			
+			// aapt resource value: 0x7f06005b
+			public const int txtPostCode = 2131099739;
 			
 			// aapt resource value: 0x7f070035
 			public const int txtPostalCode = 2131099701;
@@ -436,11 +541,26 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f070032
 			public const int txtStreet = 2131099698;
 			
+			// aapt resource value: 0x7f06005c
+			public const int txtStreetLbl = 2131099740;
+			
 			// aapt resource value: 0x7f070008
 			public const int txtTeam = 2131099656;
 			
+			// aapt resource value: 0x7f06005d
+			public const int txtTeamUsername = 2131099741;
+			
 			// aapt resource value: 0x7f070005
 			public const int txtUpdateMessage = 2131099653;
+			
+			// aapt resource value: 0x7f06005e
+			public const int txtYOB = 2131099742;
+			
+			// aapt resource value: 0x7f06005f
+			public const int updateMessageText = 2131099743;
+			
+			// aapt resource value: 0x7f060060
+			public const int voterName = 2131099744;
 			
 			static Id()
 			{
@@ -473,11 +593,29 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f030004
 			public const int Main_item = 2130903044;
 			
+			// aapt resource value: 0x7f030007
+			public const int ScorecardBatchList = 2130903047;
+			
 			// aapt resource value: 0x7f030005
 			public const int Spinner_item = 2130903045;
 			
 			// aapt resource value: 0x7f030006
 			public const int VoterInfo = 2130903046;
+			
+			// aapt resource value: 0x7f030008
+			public const int VoterList = 2130903048;
+			
+			// aapt resource value: 0x7f030009
+			public const int activity_voter_info = 2130903049;
+			
+			// aapt resource value: 0x7f03000a
+			public const int list_scorecardbatch_item = 2130903050;
+			
+			// aapt resource value: 0x7f03000b
+			public const int list_voter_item = 2130903051;
+			
+			// aapt resource value: 0x7f03000c
+			public const int spinner_item = 2130903052;
 			
 			static Layout()
 			{
@@ -491,6 +629,9 @@ namespace ElraLix.Mobile.UI.Droid
 		
 		public partial class Menu
 		{
+			
+			// aapt resource value: 0x7f0a0001
+			public const int Sorting_menu = 2131361793;
 			
 			// aapt resource value: 0x7f080000
 			public const int menuOrderAddress = 2131361792;
@@ -512,14 +653,50 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f0a0000
 			public const int ApplicationName = 2131230720;
 			
+			// aapt resource value: 0x7f080033
+			public const int ListUnavailable = 2131230771;
+			
+			// aapt resource value: 0x7f080034
+			public const int Loading = 2131230772;
+			
+			// aapt resource value: 0x7f080035
+			public const int NoVoterAddress = 2131230773;
+			
+			// aapt resource value: 0x7f080036
+			public const int NumberOfNotScoredVoters = 2131230774;
+			
+			// aapt resource value: 0x7f080037
+			public const int NumberOfScoredVoters = 2131230775;
+			
 			// aapt resource value: 0x7f0a000c
 			public const int Score = 2131230732;
+			
+			// aapt resource value: 0x7f080038
+			public const int ScorePageFemale = 2131230776;
+			
+			// aapt resource value: 0x7f080039
+			public const int ScorePageMale = 2131230777;
+			
+			// aapt resource value: 0x7f08003a
+			public const int ScorePageOthers = 2131230778;
+			
+			// aapt resource value: 0x7f08003b
+			public const int ScorePageYearsOld = 2131230779;
+			
+			// aapt resource value: 0x7f08003c
+			public const int Unknown = 2131230780;
 			
 			// aapt resource value: 0x7f0a0016
 			public const int add = 2131230742;
 			
 			// aapt resource value: 0x7f0a0014
 			public const int addVoter = 2131230740;
+			
+			// aapt resource value: 0x7f08003d
+			public const int add_voter = 2131230781;
+			
+			// aapt resource value: 0x7f08003e
+			public const int add_voter_screen = 2131230782;
 			
 			// aapt resource value: 0x7f0a0002
 			public const int all = 2131230722;
@@ -530,6 +707,9 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f0a0024
 			public const int asMoved = 2131230756;
 			
+			// aapt resource value: 0x7f08003f
+			public const int ask_update_info_button = 2131230783;
+			
 			// aapt resource value: 0x7f0a001c
 			public const int birthDate = 2131230748;
 			
@@ -539,11 +719,20 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f0a001f
 			public const int cellPhone = 2131230751;
 			
+			// aapt resource value: 0x7f080040
+			public const int city = 2131230784;
+			
 			// aapt resource value: 0x7f0a0020
 			public const int civicNumber = 2131230752;
 			
 			// aapt resource value: 0x7f0a0025
 			public const int comment = 2131230757;
+			
+			// aapt resource value: 0x7f080041
+			public const int communicationError = 2131230785;
+			
+			// aapt resource value: 0x7f080042
+			public const int connectionerror = 2131230786;
 			
 			// aapt resource value: 0x7f0a0030
 			public const int deleteVoterMessage = 2131230768;
@@ -575,17 +764,50 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f0a002a
 			public const int errorVoterInfo = 2131230762;
 			
+			// aapt resource value: 0x7f080043
+			public const int errorconnection = 2131230787;
+			
 			// aapt resource value: 0x7f0a0012
 			public const int female = 2131230738;
 			
 			// aapt resource value: 0x7f0a0019
 			public const int firstName = 2131230745;
 			
+			// aapt resource value: 0x7f080044
+			public const int first_name = 2131230788;
+			
 			// aapt resource value: 0x7f0a0008
 			public const int incorrectLogin = 2131230728;
 			
+			// aapt resource value: 0x7f080045
+			public const int information_search = 2131230789;
+			
+			// aapt resource value: 0x7f080046
+			public const int insert_voter_success = 2131230790;
+			
+			// aapt resource value: 0x7f080047
+			public const int invalid_cellphone_format = 2131230791;
+			
+			// aapt resource value: 0x7f080048
+			public const int invalid_date_format = 2131230792;
+			
+			// aapt resource value: 0x7f080049
+			public const int invalid_email_format = 2131230793;
+			
+			// aapt resource value: 0x7f08004a
+			public const int invalid_phone_format = 2131230794;
+			
+			// aapt resource value: 0x7f08004b
+			public const int is_moved_alert = 2131230795;
+			
+			// aapt resource value: 0x7f08004c
+			public const int is_moved_alert_message = 2131230796;
+			
 			// aapt resource value: 0x7f0a001a
 			public const int lastName = 2131230746;
+			
+			// aapt resource value: 0x7f08004d
+			public const int last_name = 2131230797;
 			
 			// aapt resource value: 0x7f0a0006
 			public const int login = 2131230726;
@@ -593,11 +815,20 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f0a0011
 			public const int male = 2131230737;
 			
+			// aapt resource value: 0x7f08004e
+			public const int mandatory_field_blank = 2131230798;
+			
 			// aapt resource value: 0x7f0a0018
 			public const int modify = 2131230744;
 			
 			// aapt resource value: 0x7f0a0015
 			public const int modifyVoter = 2131230741;
+			
+			// aapt resource value: 0x7f08004f
+			public const int newversion = 2131230799;
+			
+			// aapt resource value: 0x7f080050
+			public const int newversiontext = 2131230800;
 			
 			// aapt resource value: 0x7f0a002e
 			public const int no = 2131230766;
@@ -632,6 +863,9 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f0a0009
 			public const int scorecardBatch = 2131230729;
 			
+			// aapt resource value: 0x7f080051
+			public const int scorecard_id = 2131230801;
+			
 			// aapt resource value: 0x7f0a001b
 			public const int sex = 2131230747;
 			
@@ -641,8 +875,14 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f0a0005
 			public const int team = 2131230725;
 			
+			// aapt resource value: 0x7f080052
+			public const int unable_to_reach_server = 2131230802;
+			
 			// aapt resource value: 0x7f0a0013
 			public const int unknown = 2131230739;
+			
+			// aapt resource value: 0x7f080053
+			public const int upd_voter_success = 2131230803;
 			
 			// aapt resource value: 0x7f0a0032
 			public const int updateMessage = 2131230770;
@@ -650,11 +890,17 @@ namespace ElraLix.Mobile.UI.Droid
 			// aapt resource value: 0x7f0a0031
 			public const int updateTitle = 2131230769;
 			
+			// aapt resource value: 0x7f080054
+			public const int username = 2131230804;
+			
 			// aapt resource value: 0x7f0a002b
 			public const int voterCreationSuccess = 2131230763;
 			
 			// aapt resource value: 0x7f0a002c
 			public const int voterEditionSuccess = 2131230764;
+			
+			// aapt resource value: 0x7f080055
+			public const int voter_edit_screen = 2131230805;
 			
 			// aapt resource value: 0x7f0a0010
 			public const int yearOld = 2131230736;

@@ -62,7 +62,7 @@ namespace ElraLix.Mobile.UI.Droid
             ScorecardBatchName = Intent.GetStringExtra("ScorecardBatchName") ?? "";
             var prefs = PreferenceManager.GetDefaultSharedPreferences(this);
             Team = prefs.GetString(Resource.String.team.ToString(), "");
-            Login = prefs.GetString(Resource.String.login.ToString(), "");
+            Login = prefs.GetString(Resource.String.username.ToString(), "");
             Password = prefs.GetString(Resource.String.password.ToString(), "");
 
             if (ScorecardBatchName.Length > 0)
@@ -245,8 +245,8 @@ namespace ElraLix.Mobile.UI.Droid
                     voter.StreetName = LstAddress[CurrentAddressIndex].StreetName;
 
                     Intent voterInfo = new Intent(this, typeof(VoterInfo));
-                    voterInfo.PutExtra(Resource.String.test.ToString(), JsonConvert.SerializeObject(voter));
-                    voterInfo.PutExtra(Resource.String.ScoreCardBatchId.ToString(), ScoreCardBatchId);
+                    voterInfo.PutExtra(Resource.String.add_voter_screen.ToString(), JsonConvert.SerializeObject(voter));
+                    voterInfo.PutExtra(Resource.String.scorecard_id.ToString(), ScoreCardBatchId);
                     StartActivityForResult(voterInfo, 1);
                     OverridePendingTransition(Resource.Animation.slide_in_right, Resource.Animation.slide_out_left);
                 };
@@ -363,8 +363,8 @@ namespace ElraLix.Mobile.UI.Droid
             voter.Comment = VoterForAddress[e.Position].Comment;
 
             Intent voterInfo = new Intent(this, typeof(VoterInfo));
-            voterInfo.PutExtra(Resource.String.VoterObject.ToString(), JsonConvert.SerializeObject(voter));
-            voterInfo.PutExtra(Resource.String.ScoreCardBatchId.ToString(), ScoreCardBatchId);
+            voterInfo.PutExtra(Resource.String.voter_edit_screen.ToString(), JsonConvert.SerializeObject(voter));
+            voterInfo.PutExtra(Resource.String.scorecard_id.ToString(), ScoreCardBatchId);
 
             StartActivityForResult(voterInfo, 1);
             OverridePendingTransition(Resource.Animation.slide_in_right, Resource.Animation.slide_out_left);
@@ -401,15 +401,15 @@ namespace ElraLix.Mobile.UI.Droid
             base.OnActivityResult(requestCode, resultCode, data);
             if (resultCode == Result.Ok)
             {
-                if (data.GetStringExtra(Resource.String.test.ToString()) != null)
+                if (data.GetStringExtra(Resource.String.add_voter_screen.ToString()) != null)
                 {
-                    Voter voter = JsonConvert.DeserializeObject<Voter>(data.GetStringExtra(Resource.String.test.ToString()));
+                    Voter voter = JsonConvert.DeserializeObject<Voter>(data.GetStringExtra(Resource.String.add_voter_screen.ToString()));
                     Voter_info.Voters.Add(voter);
                     VoterForStreet.Add(voter);
                 }
                 else
                 {
-                    Voter Voter = JsonConvert.DeserializeObject<Voter>(data.GetStringExtra(Resource.String.VoterObject.ToString()));
+                    Voter Voter = JsonConvert.DeserializeObject<Voter>(data.GetStringExtra(Resource.String.voter_edit_screen.ToString()));
                     if (Voter != null && Voter.Name != null)
                     {
                         //if not new voter update voter with data

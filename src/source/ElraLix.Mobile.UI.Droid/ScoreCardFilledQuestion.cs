@@ -8,6 +8,13 @@ namespace ElraLix.Mobile.UI.Droid
 		Autre
 	}
 
+	public enum VoterSex
+	{
+		Male = 1,
+		Female,
+		Other
+	}
+
 	public enum DisplayType
 	{
 		All = 1,

@@ -39,9 +39,9 @@ namespace ElraLix.Mobile.UI.Droid
 			SetContentView(Resource.Layout.activity_voter_info);
 
 			ISharedPreferences preferences = PreferenceManager.GetDefaultSharedPreferences(this);
-			Team = preferences.GetString(Resource.String.pref_team.ToString(), "");
-			Login = preferences.GetString(Resource.String.pref_login.ToString(), "");
-			Password = preferences.GetString(Resource.String.pref_password.ToString(), "");
+			Team = preferences.GetString(Resource.String.team.ToString(), "");
+			Login = preferences.GetString(Resource.String.username.ToString(), "");
+			Password = preferences.GetString(Resource.String.password.ToString(), "");
 			ScoreCardBatchId = Intent.GetIntExtra(Resource.String.scorecard_id.ToString(), 0);
 
 
