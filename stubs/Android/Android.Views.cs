@@ -46,7 +46,7 @@ namespace Android.Views
             get { return Click != null; }
         }
 
-        internal void PerformClick()
+        internal virtual void PerformClick()
         {
             Click?.Invoke(this, EventArgs.Empty);
         }

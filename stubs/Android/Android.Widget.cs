@@ -69,6 +69,12 @@ namespace Android.Widget
     public class CheckBox : Button
     {
         public bool Checked { get; set; }
+
+        internal override void PerformClick()
+        {
+            Checked = !Checked;
+            base.PerformClick();
+        }
     }
 
     public class ImageView : View

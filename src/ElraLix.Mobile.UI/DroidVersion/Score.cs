@@ -382,6 +382,7 @@ namespace ElraLix.Mobile.UI.Droid
                 SetContentView(Resource.Layout.VoterList);
             }
             SetupUI();
+            FindViewById<ListView>(Resource.Id.lstViewVoters).ItemClick += LstView_ItemClick;
             if (VoterForStreet.Count > 0)
                 RestoreListView();
             else

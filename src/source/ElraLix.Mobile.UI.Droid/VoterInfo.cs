@@ -45,9 +45,9 @@ namespace ElraLix.Mobile.UI.Droid
 			ScoreCardBatchId = Intent.GetIntExtra(Resource.String.scorecard_id.ToString(), 0);
 
 
-			SetRequiredField(FindViewById<TextView>(Resource.Id.txtFirstName), this.GetString(Resource.String.first_name));
-			SetRequiredField(FindViewById<TextView>(Resource.Id.txtLastName), this.GetString(Resource.String.last_name));
-			SetRequiredField(FindViewById<TextView>(Resource.Id.txtGender), this.GetString(Resource.String.sex));
+			SetRequiredField(FindViewById<TextView>(Resource.Id.lblFirstName), this.GetString(Resource.String.first_name));
+			SetRequiredField(FindViewById<TextView>(Resource.Id.lblLastName), this.GetString(Resource.String.last_name));
+			SetRequiredField(FindViewById<TextView>(Resource.Id.lblSex), this.GetString(Resource.String.sex));
 			SetRequiredField(FindViewById<TextView>(Resource.Id.txtStreetLbl), this.GetString(Resource.String.street));
 			SetRequiredField(FindViewById<TextView>(Resource.Id.txtCity), this.GetString(Resource.String.city));
 

@@ -74,7 +74,7 @@ namespace ElraLix.Mobile.Common.Requests
             {
                 Voter = voter,
                 ScoreCardBatchId = ScoreCardBatchId
-            });
+            }, new JsonSerializerSettings { StringEscapeHandling = StringEscapeHandling.EscapeNonAscii });
 
             return ClientConnect.ConnectToWebService<Voter>(Settings.urlServiceProxy, "Voter", headers, data, ClientConnect.RequestType.Post);
         }
