@@ -196,7 +196,7 @@ namespace Android.App
         internal string TitleText { get; set; }
         internal string MessageText { get; set; }
         internal bool Cancelable { get; private set; } = true;
-        internal SortedDictionary<string, Tuple<int, string, EventHandler<DialogClickEventArgs>>> Buttons { get; } = new SortedDictionary<string, Tuple<int, string, EventHandler<DialogClickEventArgs>>>();
+        internal SortedDictionary<string, Tuple<string, EventHandler<DialogClickEventArgs>>> Buttons { get; } = new SortedDictionary<string, Tuple<string, EventHandler<DialogClickEventArgs>>>();
 
         public void SetCancelable(bool flag)
         {
@@ -245,22 +245,22 @@ namespace Android.App
 
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler)
             {
-                return SetButton("positive", -1, textId, handler);
+                return SetButton("positive", textId, handler);
             }
 
             public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler)
             {
-                return SetButton("negative", -2, textId, handler);
+                return SetButton("negative", textId, handler);
             }
 
             public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler)
             {
-                return SetButton("neutral", -3, textId, handler);
+                return SetButton("neutral", textId, handler);
             }
 
-            Builder SetButton(string name, int which, int textId, EventHandler<DialogClickEventArgs> handler)
+            Builder SetButton(string name, int textId, EventHandler<DialogClickEventArgs> handler)
             {
-                dialog.Buttons[name] = Tuple.Create(which, dialog.Owner.GetString(textId), handler);
+                dialog.Buttons[name] = Tuple.Create(dialog.Owner.GetString(textId), handler);
                 return this;
             }
 

@@ -54,7 +54,6 @@ namespace Android.Widget
 
         public class EditorActionEventArgs : EventArgs
         {
-            public bool Handled { get; set; }
         }
     }
 
@@ -174,25 +173,23 @@ namespace Android.Widget
 
         internal void PerformItemClick(int position, View view, long id)
         {
-            ItemClick?.Invoke(this, new ItemClickEventArgs(this, view, position, id));
+            ItemClick?.Invoke(this, new ItemClickEventArgs(view, position, id));
         }
 
         protected void OnItemSelected(int position, long id)
         {
-            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, null, position, id));
+            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(null, position, id));
         }
 
         public class ItemClickEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
+            public ItemClickEventArgs(View view, int position, long id)
             {
-                Parent = parent;
                 View = view;
                 Position = position;
                 Id = id;
             }
 
-            public AdapterView Parent { get; private set; }
             public View View { get; private set; }
             public int Position { get; private set; }
             public long Id { get; private set; }
@@ -200,7 +197,7 @@ namespace Android.Widget
 
         public class ItemSelectedEventArgs : ItemClickEventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) : base(parent, view, position, id)
+            public ItemSelectedEventArgs(View view, int position, long id) : base(view, position, id)
             {
             }
         }
@@ -215,23 +212,11 @@ namespace Android.Widget
         internal void ScrollTo(int position)
         {
             FirstVisiblePosition = position;
-            Scroll?.Invoke(this, new ScrollEventArgs(this, position, ChildCount - position, ChildCount));
+            Scroll?.Invoke(this, new ScrollEventArgs());
         }
 
         public class ScrollEventArgs : EventArgs
         {
-            public ScrollEventArgs(AbsListView view, int firstVisibleItem, int visibleItemCount, int totalItemCount)
-            {
-                View = view;
-                FirstVisibleItem = firstVisibleItem;
-                VisibleItemCount = visibleItemCount;
-                TotalItemCount = totalItemCount;
-            }
-
-            public AbsListView View { get; private set; }
-            public int FirstVisibleItem { get; private set; }
-            public int VisibleItemCount { get; private set; }
-            public int TotalItemCount { get; private set; }
         }
     }
 
@@ -317,7 +302,6 @@ namespace Android.Widget
             }
 
             public IMenuItem Item { get; private set; }
-            public bool Handled { get; set; }
         }
     }
 

@@ -60,7 +60,7 @@ namespace ElraLix.Mobile.Device
                 {
                     refusal = Do(words);
                 }
-                catch (Exception e) when (e is KeyNotFoundException || e is FormatException || e is IndexOutOfRangeException || e is ArgumentOutOfRangeException)
+                catch (Exception e) when (e is KeyNotFoundException || e is FormatException || e is IndexOutOfRangeException)
                 {
                     refusal = e.Message;
                 }
@@ -143,7 +143,7 @@ namespace ElraLix.Mobile.Device
                         return "no dialog with a " + words[1] + " button";
                     var button = dialog.Buttons[words[1]];
                     dialog.Dismiss();
-                    button.Item3?.Invoke(dialog, new DialogClickEventArgs(button.Item1));
+                    button.Item2?.Invoke(dialog, new DialogClickEventArgs());
                     return null;
                 case "back":
                     if (dialog == null)
@@ -226,7 +226,7 @@ namespace ElraLix.Mobile.Device
                     Print(top.Content, "", screen);
                 foreach (Dialog dialog in Host.Dialogs)
                     screen.AppendLine("dialog: " + dialog.TitleText + " | " + dialog.MessageText
-                        + string.Concat(dialog.Buttons.Select(b => " [" + b.Key + ": " + b.Value.Item2 + "]")));
+                        + string.Concat(dialog.Buttons.Select(b => " [" + b.Key + ": " + b.Value.Item1 + "]")));
             }
             lock (Host.Toasts)
             {
