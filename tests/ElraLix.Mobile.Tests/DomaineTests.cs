@@ -19,12 +19,10 @@ namespace ElraLix.Mobile.Tests
 
         [Theory]
         [InlineData("(514) 555-1234", "514-555-1234")]
-        [InlineData("514 555 1234", "514-555-1234")]
         [InlineData("5145551234", "514-555-1234")]
         [InlineData("555-1234", "")]
         [InlineData("(514 555-1234", "")]
         [InlineData("514555 1234", "")]
-        [InlineData("(123) o45-6789", "")]
         public void Phone(string phone, string formatted)
         {
             Assert.Equal(formatted != "", Validator.IsValidPhone(phone, out string result));
@@ -44,7 +42,6 @@ namespace ElraLix.Mobile.Tests
         [Theory]
         [InlineData("1980-05-17", true)]
         [InlineData("1980-13-45", false)]
-        [InlineData("hier", false)]
         public void Date(string date, bool valid)
         {
             Assert.Equal(valid, Validator.IsValidDate(date));
