@@ -29,6 +29,7 @@ namespace Android.Util
                 values = Directory.GetFiles(Path.Combine(Folder, "values"), "*.xml")
                     .SelectMany(f => XDocument.Load(f).Root.Elements())
                     .ToDictionary(e => e.Name.LocalName + "/" + (string)e.Attribute("name"));
+                Manifest = XDocument.Load(Path.Combine(Path.GetDirectoryName(app.Location), "Properties", "AndroidManifest.xml")).Root;
             }
         }
 
@@ -37,15 +38,18 @@ namespace Android.Util
             get { return Path.Combine(Path.GetDirectoryName(app.Location), "Resources"); }
         }
 
-        internal static XElement Manifest
-        {
-            get { return XDocument.Load(Path.Combine(Path.GetDirectoryName(app.Location), "Properties", "AndroidManifest.xml")).Root; }
-        }
+        internal static XElement Manifest { get; private set; }
 
         /// <summary>The name of a resource of the app's Resource class (kind: Id, Layout, String...), null when it has none.</summary>
         internal static string Name(string kind, int id)
         {
             return resource.GetNestedType(kind).GetFields().FirstOrDefault(f => (int)f.GetValue(null) == id)?.Name;
+        }
+
+        /// <summary>The id that an android:id attribute names: "@+id/name", "@id/name" or "@android:id/list".</summary>
+        internal static int ViewId(string value)
+        {
+            return value == "@android:id/list" ? Resource.Id.List : Id("Id", value.Substring(value.IndexOf('/') + 1));
         }
 
         internal static int Id(string kind, string name)

@@ -116,7 +116,7 @@ namespace Android.Views
                 switch (attribute.Name.LocalName)
                 {
                     case "id":
-                        view.Id = value == "@android:id/list" ? Android.Resource.Id.List : AppResources.Id("Id", value.Substring(value.IndexOf('/') + 1));
+                        view.Id = AppResources.ViewId(value);
                         break;
                     case "text":
                         ((TextView)view).Text = AppResources.Resolve(value);
@@ -172,10 +172,9 @@ namespace Android.Views
                 var group = isGroup && (string)element.Attribute(AppResources.Android + "checkableBehavior") == "single" ? new List<MenuItemImpl>() : null;
                 foreach (XElement item in isGroup ? element.Elements("item") : new[] { element })
                 {
-                    string id = (string)item.Attribute(AppResources.Android + "id");
                     var menuItem = new MenuItemImpl
                     {
-                        ItemId = AppResources.Id("Id", id.Substring(id.IndexOf('/') + 1)),
+                        ItemId = AppResources.ViewId((string)item.Attribute(AppResources.Android + "id")),
                         Title = AppResources.Resolve((string)item.Attribute(AppResources.Android + "title")),
                         SubMenu = item.Element("menu") == null ? null : Parse(item.Element("menu")),
                         Group = group
