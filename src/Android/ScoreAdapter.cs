@@ -46,7 +46,7 @@ namespace ElraLix.Mobile.UI.Droid
 
             Team = preferences.GetString(Resource.String.team.ToString(), "");
             Login = preferences.GetString(Resource.String.username.ToString(), "");
-            Password = preferences.GetString(Resource.String.password.ToString(), "");
+            Password = parent.Intent.GetStringExtra(Resource.String.password.ToString()) ?? "";
 
         }
 
@@ -586,7 +586,7 @@ namespace ElraLix.Mobile.UI.Droid
                         {
                             v.Answers.RemoveAt(i);
                             v.Targets.RemoveAt(i);
-                            break;
+                            i--;
                         }
                     }
                     break;

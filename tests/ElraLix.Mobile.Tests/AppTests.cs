@@ -41,6 +41,7 @@ namespace ElraLix.Mobile.Tests
             Assert.Contains("ScoreCardBatchName TextView \"Quartier Saint-Sauveur, pointage du printemps\"\n"
                 + "    ScoreCardNbScoredAndNotScored TextView \"Pointés: 2, Non pointés: 4\"", screen);
             Assert.Contains("txtNoData TextView \"Aucun lot de pointage\" gone", screen);
+            Assert.DoesNotContain("secret", Run("prefs"));
 
             // another agent scores a voter of the batch meanwhile
             MobileToProxy.SaveVoterScore("equipe-nord", "agent", "secret", 1, 103, 11, 1);
@@ -99,6 +100,10 @@ namespace ElraLix.Mobile.Tests
 
             screen = Run("click 0 buttonSympathisantTarget1", "back", "item 0", "select StreetSpinner 2");
             Assert.DoesNotContain(Sympathisant, Row(screen, 0));
+
+            // changed, then cleared: no answer of that target is left to show again
+            screen = Run("click 1 buttonAdversaireTarget1", "click 1 buttonAdversaireTarget1", "click btnNext", "click btnPrev");
+            Assert.DoesNotContain("filter", Row(screen, 1));
         }
 
         [Fact]
@@ -138,6 +143,9 @@ namespace ElraLix.Mobile.Tests
             screen = Run("back", "item 0", "select StreetSpinner 2", "item 1");
             Assert.Contains("txtFirstName EditText \"Hélène-Marie\"", screen);
             Assert.Contains("chkIsMoved CheckBox \"A déménagé\" checked", screen);
+
+            screen = Run("click chkIsMoved", "click btnAdd", "item 1");
+            Assert.Contains("chkIsMoved CheckBox \"A déménagé\"\n", screen);
         }
 
         [Fact]

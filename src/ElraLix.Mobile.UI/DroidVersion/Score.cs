@@ -63,7 +63,7 @@ namespace ElraLix.Mobile.UI.Droid
             var prefs = PreferenceManager.GetDefaultSharedPreferences(this);
             Team = prefs.GetString(Resource.String.team.ToString(), "");
             Login = prefs.GetString(Resource.String.username.ToString(), "");
-            Password = prefs.GetString(Resource.String.password.ToString(), "");
+            Password = Intent.GetStringExtra(Resource.String.password.ToString()) ?? "";
 
             if (ScorecardBatchName.Length > 0)
             {
@@ -247,6 +247,7 @@ namespace ElraLix.Mobile.UI.Droid
                     Intent voterInfo = new Intent(this, typeof(VoterInfo));
                     voterInfo.PutExtra(Resource.String.add_voter_screen.ToString(), JsonConvert.SerializeObject(voter));
                     voterInfo.PutExtra(Resource.String.scorecard_id.ToString(), ScoreCardBatchId);
+                    voterInfo.PutExtra(Resource.String.password.ToString(), Password);
                     StartActivityForResult(voterInfo, 1);
                     OverridePendingTransition(Resource.Animation.slide_in_right, Resource.Animation.slide_out_left);
                 };
@@ -306,6 +307,9 @@ namespace ElraLix.Mobile.UI.Droid
             TextView lblAdress = FindViewById<TextView>(Resource.Id.LstText);
             ImageButton btnNext = FindViewById<ImageButton>(Resource.Id.btnNext);
             ImageButton btnPrev = FindViewById<ImageButton>(Resource.Id.btnPrev);
+            LstView = FindViewById<ListView>(Resource.Id.lstViewVoters);
+            if (isFirstTime)
+                LstView.ItemClick += LstView_ItemClick;
 
             if (VoterForStreet.Count > 0)
             {
@@ -319,14 +323,10 @@ namespace ElraLix.Mobile.UI.Droid
                 else
                     btnNext.Visibility = ViewStates.Visible;
 
-                LstView = FindViewById<ListView>(Resource.Id.lstViewVoters);
-
                 //find all voter of the first address for the cardview and them set adapter
                 VoterForAddress = VoterForStreet.Where(x => x.Formatted_Address.Equals(firstElement)).ToList<Voter>();
 
                 LstView.Adapter = new ScoreAdapter(this, VoterForAddress, ScoreCardBatchId,this);
-                if (isFirstTime)
-                    LstView.ItemClick += LstView_ItemClick;
                 SetupFAB(true);
 
             }
@@ -365,6 +365,7 @@ namespace ElraLix.Mobile.UI.Droid
             Intent voterInfo = new Intent(this, typeof(VoterInfo));
             voterInfo.PutExtra(Resource.String.voter_edit_screen.ToString(), JsonConvert.SerializeObject(voter));
             voterInfo.PutExtra(Resource.String.scorecard_id.ToString(), ScoreCardBatchId);
+            voterInfo.PutExtra(Resource.String.password.ToString(), Password);
 
             StartActivityForResult(voterInfo, 1);
             OverridePendingTransition(Resource.Animation.slide_in_right, Resource.Animation.slide_out_left);

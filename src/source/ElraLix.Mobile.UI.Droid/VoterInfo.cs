@@ -41,7 +41,7 @@ namespace ElraLix.Mobile.UI.Droid
 			ISharedPreferences preferences = PreferenceManager.GetDefaultSharedPreferences(this);
 			Team = preferences.GetString(Resource.String.team.ToString(), "");
 			Login = preferences.GetString(Resource.String.username.ToString(), "");
-			Password = preferences.GetString(Resource.String.password.ToString(), "");
+			Password = Intent.GetStringExtra(Resource.String.password.ToString()) ?? "";
 			ScoreCardBatchId = Intent.GetIntExtra(Resource.String.scorecard_id.ToString(), 0);
 
 
@@ -133,6 +133,7 @@ namespace ElraLix.Mobile.UI.Droid
 			if (this.ValidateField())
 			{
 				CheckBox chkIsMoved = FindViewById<CheckBox>(Resource.Id.chkIsMoved);
+				Voter.IsMoved = false;
 
 				if (chkIsMoved.Checked)
 				{

@@ -39,10 +39,9 @@ namespace ElraLix.Mobile.UI.Droid
             ISharedPreferencesEditor editor = PreferenceManager.GetDefaultSharedPreferences(this).Edit();
             editor.PutString(Resource.String.team.ToString(), this.Team);
             editor.PutString(Resource.String.username.ToString(), this.Login);
-            editor.PutString(Resource.String.password.ToString(), this.Password);
             editor.Apply();
 
-            this.refreshData();
+            new System.Threading.Thread(refreshData).Start();
 
             //Ajout du pull to refresh
             refreshLayout = FindViewById<SwipeRefreshLayout>(Resource.Id.refresher);
@@ -89,13 +88,13 @@ namespace ElraLix.Mobile.UI.Droid
             progress.SetCancelable(false);
             progress.Show();
 
+            var scorecardBatch = scoreCardBatches[position];
             (new System.Threading.Thread(() =>
             {
-                var scorecardBatch = scoreCardBatches[position];
-
                 Intent scoreAct = new Intent(this, typeof(Score));
                 scoreAct.PutExtra("ScoreCardBatchId", scorecardBatch.Id);
                 scoreAct.PutExtra("ScorecardBatchName", scorecardBatch.Name);
+                scoreAct.PutExtra(Resource.String.password.ToString(), this.Password);
                 StartActivity(scoreAct);
                 this.OverridePendingTransition(Resource.Animation.slide_in, Resource.Animation.slide_out);
 
@@ -126,9 +125,10 @@ namespace ElraLix.Mobile.UI.Droid
 
         private void refreshData()
         {
+            List<ScoreCardBatch_Output> batches = this.scoreCardBatches;
             try
             {
-                this.scoreCardBatches = MobileToProxy.GetScoreCardBatches(this.Team, this.Login, this.Password);
+                batches = MobileToProxy.GetScoreCardBatches(this.Team, this.Login, this.Password);
             }
             catch
             {
@@ -140,8 +140,9 @@ namespace ElraLix.Mobile.UI.Droid
 
             this.RunOnUiThread(() =>
             {
-                if (scoreCardBatches != null && scoreCardBatches.Count > 0)
+                if (batches != null && batches.Count > 0)
                 {
+                    scoreCardBatches = batches;
                     ListAdapter = new ScorecardBatchAdapter(this, scoreCardBatches);
                     FindViewById<TextView>(Resource.Id.txtNoData).Visibility = ViewStates.Gone;
                 }
