@@ -20,7 +20,7 @@ namespace ElraLix.Mobile.Common.Helpers
         {
             try
             {
-                var client = new System.Net.Http.HttpClient();
+                using var client = new System.Net.Http.HttpClient();
                 client.BaseAddress = new Uri(url + "api/" + ApiName + "/");
                 client.DefaultRequestHeaders.Add("headerContent", headers);
                 client.DefaultRequestHeaders.Add("headerParameters", parameters);

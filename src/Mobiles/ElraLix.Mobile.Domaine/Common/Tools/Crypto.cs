@@ -9,9 +9,10 @@ namespace ElraLix.Mobile.Common.Tools
     public static class Crypto
     {
         /// <summary>
-        /// Clé de l'application, transmise au proxy dans chaque entête de connexion.
+        /// Clé de l'application, transmise au proxy dans chaque entête de connexion : le réglage
+        /// ELRALIX_PRIVATE_KEY, sinon la clé livrée.
         /// </summary>
-        public static readonly string PrivateKey = "ElraLix-Mobile-7f3c9a2e";
+        public static string PrivateKey => Environment.GetEnvironmentVariable("ELRALIX_PRIVATE_KEY") ?? "ElraLix-Mobile-7f3c9a2e";
 
         public static string Base64Encode(string plainText)
         {
