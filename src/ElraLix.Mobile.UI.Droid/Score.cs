@@ -81,7 +81,7 @@ namespace ElraLix.Mobile.UI.Droid
                 return;
 
             //stree list ordered by name
-            Voter_info.Streets = Voter_info.Streets.OrderBy(x => x.Name).ToList<Street>(); ;
+            Voter_info.Streets = Voter_info.Streets.OrderBy(x => x.Name).ToList<Street>();
 
             StreetName = Voter_info.Streets[0].Name;
 
@@ -116,7 +116,7 @@ namespace ElraLix.Mobile.UI.Droid
         {
             switch (item.ItemId)
             {
-                case 16908332:
+                case Android.Resource.Id.Home:
                     OnBackPressed();
                     Finish();
                     return true;
@@ -134,13 +134,13 @@ namespace ElraLix.Mobile.UI.Droid
                                         switch (e.Item.ItemId)
                                         {
                                             case Resource.Id.action_sortingOddNumbers:
-                                                DisplayType = int.Parse(ElraLix.Mobile.UI.Droid.DisplayType.Odd.ToString("d"));
+                                                DisplayType = (int)ElraLix.Mobile.UI.Droid.DisplayType.Odd;
                                                 break;
                                             case Resource.Id.action_sortingPairNumbers:
-                                                DisplayType = int.Parse(ElraLix.Mobile.UI.Droid.DisplayType.Pair.ToString("d"));
+                                                DisplayType = (int)ElraLix.Mobile.UI.Droid.DisplayType.Pair;
                                                 break;
                                             case Resource.Id.action_sortingAll:
-                                                DisplayType = int.Parse(ElraLix.Mobile.UI.Droid.DisplayType.All.ToString("d"));
+                                                DisplayType = (int)ElraLix.Mobile.UI.Droid.DisplayType.All;
                                                 break;
                                         }
                                         if(e.Item.ItemId!= Resource.Id.MenuSortHead)
@@ -288,13 +288,13 @@ namespace ElraLix.Mobile.UI.Droid
             //sort all voter by the streets and all the address on 1 street , this way the adapter has to create new headers no more
             switch (DisplayType)
             {
-                case 1:
+                case (int)ElraLix.Mobile.UI.Droid.DisplayType.All:
                     VoterForStreet = Voter_info.Voters.Where(x => x.StreetName == StreetName).OrderBy(x => x.StreetName).ThenBy(x => ExtractCivicNumber(x)).ThenBy(x => x.Appartment).ThenBy(x => x.Name).ToList<Voter>();
                     break;
-                case 2:
+                case (int)ElraLix.Mobile.UI.Droid.DisplayType.Pair:
                     VoterForStreet = Voter_info.Voters.Where(x => x.StreetName == StreetName && ExtractCivicNumber(x) % 2 == 0).OrderBy(x => x.StreetName).ThenBy(x => ExtractCivicNumber(x)).ThenBy(x => x.Appartment).ThenBy(x => x.Name).ToList<Voter>();
                     break;
-                case 3:
+                case (int)ElraLix.Mobile.UI.Droid.DisplayType.Odd:
                     VoterForStreet = Voter_info.Voters.Where(x => x.StreetName == StreetName && ExtractCivicNumber(x) % 2 == 1).OrderBy(x => x.StreetName).ThenBy(x => ExtractCivicNumber(x)).ThenBy(x => x.Appartment).ThenBy(x => x.Name).ToList<Voter>();
                     break;
             }
@@ -429,13 +429,13 @@ namespace ElraLix.Mobile.UI.Droid
 
                         switch (DisplayType)
                         {
-                            case 1:
+                            case (int)ElraLix.Mobile.UI.Droid.DisplayType.All:
                                 VoterForStreet = Voter_info.Voters.Where(x => x.StreetName == StreetName).OrderBy(x => x.StreetName).ThenBy(x => ExtractCivicNumber(x)).ThenBy(x => x.Appartment).ThenBy(x => x.Name).ToList<Voter>();
                                 break;
-                            case 2:
+                            case (int)ElraLix.Mobile.UI.Droid.DisplayType.Pair:
                                 VoterForStreet = Voter_info.Voters.Where(x => x.StreetName == StreetName && ExtractCivicNumber(x) % 2 == 0).OrderBy(x => x.StreetName).ThenBy(x => ExtractCivicNumber(x)).ThenBy(x => x.Appartment).ThenBy(x => x.Name).ToList<Voter>();
                                 break;
-                            case 3:
+                            case (int)ElraLix.Mobile.UI.Droid.DisplayType.Odd:
                                 VoterForStreet = Voter_info.Voters.Where(x => x.StreetName == StreetName && ExtractCivicNumber(x) % 2 == 1).OrderBy(x => x.StreetName).ThenBy(x => ExtractCivicNumber(x)).ThenBy(x => x.Appartment).ThenBy(x => x.Name).ToList<Voter>();
                                 break;
                         }

@@ -601,7 +601,7 @@ namespace ElraLix.Mobile.UI.Droid
             if (idx >= 0)
             {
 
-                switch (Voters[position].Answers[int.Parse(idx.ToString())])
+                switch (Voters[position].Answers[idx])
                 {
                     case (int)ScoreAnswer.Sympathisant:
 
