@@ -83,9 +83,9 @@ namespace ElraLix.Mobile.UI.Droid
             })).Start();
             
 
-            var versionPref = Android.App.Application.Context.GetSharedPreferences("ElraLix", FileCreationMode.Private);
+            var prefs = Android.App.Application.Context.GetSharedPreferences("ElraLix", FileCreationMode.Private);
             // On met les anciennes valeurs dans le formulaire.
-            string teamPref = versionPref.GetString(Resource.String.team.ToString(), null);
+            string teamPref = prefs.GetString(Resource.String.team.ToString(), null);
             if (teamPref != null && teamPref.Length > 0)
             {
                 txtTeam.Text = teamPref;
@@ -142,11 +142,11 @@ namespace ElraLix.Mobile.UI.Droid
 
                     if (connect)
                     {
-                        Intent activity1 = new Intent(this, typeof(LstPointage));
-                        activity1.PutExtra(Resource.String.team.ToString(), txtTeam.Text);
-                        activity1.PutExtra(Resource.String.username.ToString(), txtLogin.Text);
-                        activity1.PutExtra(Resource.String.password.ToString(), txtPassword.Text);
-                        StartActivity(activity1);
+                        Intent lstPointage = new Intent(this, typeof(LstPointage));
+                        lstPointage.PutExtra(Resource.String.team.ToString(), txtTeam.Text);
+                        lstPointage.PutExtra(Resource.String.username.ToString(), txtLogin.Text);
+                        lstPointage.PutExtra(Resource.String.password.ToString(), txtPassword.Text);
+                        StartActivity(lstPointage);
                         OverridePendingTransition(Resource.Animation.slide_in, Resource.Animation.slide_out);
                     }
                     else
