@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ElraLix.Mobile.Tests
 {
-    /// <summary>The jobs of shared/JOBS.md, each from MainActivity on the device against the proxy stand-in.</summary>
+    /// <summary>The app's jobs, each from MainActivity on the device against the proxy stand-in.</summary>
     public class AppTests : Phone
     {
         const string Sympathisant = "filter #9600FF00";
